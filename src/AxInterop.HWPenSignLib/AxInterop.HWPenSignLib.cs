@@ -208,13 +208,11 @@ namespace AxHWPenSignLib {
         }
         
         public virtual void PenModeChange(int flag) {
-            _DHWPenSignEvents_PenModeChangeEvent e = new _DHWPenSignEvents_PenModeChangeEvent(flag);
-            this.parent.RaiseOnPenModeChange(parent, e);
+            this.parent.RaiseOnPenModeChange(parent, new _DHWPenSignEvents_PenModeChangeEvent(flag));
         }
         
         public virtual void PenWidthChange(int penWidth) {
-            _DHWPenSignEvents_PenWidthChangeEvent e = new _DHWPenSignEvents_PenWidthChangeEvent(penWidth);
-            this.parent.RaiseOnPenWidthChange(parent, e);
+            this.parent.RaiseOnPenWidthChange(parent, new _DHWPenSignEvents_PenWidthChangeEvent(penWidth));
         }
     }
     public delegate void _DHWPenSignEvents_PenModeChangeEventHandler(object sender, _DHWPenSignEvents_PenModeChangeEvent e);
